@@ -37,14 +37,20 @@ namespace CentralManagement.Common
             else
                 timeToGo = d - current; //this is the alert time today - now
 
-            // The continuation runs on a thread-pool thread; an exception from method stops the
-            // chain because SetUpTimer is never reached.
+            // The continuation runs on a thread-pool thread; the finally re-arms the timer even
+            // when method throws, so one failed run does not stop the daily chain.
             Task.Delay(timeToGo).ContinueWith(x =>
             {
-                method.Invoke();
-                // Re-arming uses the same time of day; since this runs just after d, the next run
-                // is computed from the new current time and lands on the following day.
-                SetUpTimer(d.AddDays(1).TimeOfDay, method);
+                try
+                {
+                    method.Invoke();
+                }
+                finally
+                {
+                    // Re-arming uses the same time of day; since this runs just after d, the next run
+                    // is computed from the new current time and lands on the following day.
+                    SetUpTimer(d.AddDays(1).TimeOfDay, method);
+                }
             });
         }
     }
