@@ -26,10 +26,9 @@ namespace CentralManagement.Common
                 var obj = new ManagementObjectSearcher("SELECT Caption, CSDVersion, OSArchitecture FROM Win32_OperatingSystem").Get().Cast<ManagementObject>().Select(x => new { Caption = x.GetPropertyValue("Caption"), CSDVersion = x.GetPropertyValue("CSDVersion"), OSArchitecture = x.GetPropertyValue("OSArchitecture") }).FirstOrDefault();
                 if (obj == null)
                 {
-                    string unknown = "Unknown";
-                    WindowsServicePack = unknown;
-                    OSSystemType = unknown;
-                    WindowsEdition = unknown;
+                    WindowsServicePack = "Unknown";
+                    OSSystemType = "Unknown";
+                    WindowsEdition = "Unknown";
                 }
                 else
                 {
@@ -40,10 +39,9 @@ namespace CentralManagement.Common
             }
             catch (Exception)
             {
-                string unknown = "Unknown";
-                WindowsServicePack = unknown;
-                OSSystemType = unknown;
-                WindowsEdition = unknown;
+                WindowsServicePack = "Unknown";
+                OSSystemType = "Unknown";
+                WindowsEdition = "Unknown";
             }
 
 
